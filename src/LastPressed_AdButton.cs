@@ -1,0 +1,6 @@
+public enum LastPressed_AdButton
+{
+    BonusGold,
+    BonusArmy,
+    EarnConsumableGameOver
+}
