@@ -85,7 +85,7 @@ public class Level_Manager : MonoBehaviour
 
     public static int LevelArmyLimit(int level) { return 5 + level; }
 
-    public static int LevelEnemyValue(int level) { return 800 + 400 * level; }
+    public static int LevelEnemyValue(int level) { return 500 + 300 * level; }
 
     public int FirstIncompleteLevel()
     {

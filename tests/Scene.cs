@@ -50,7 +50,7 @@ public abstract class Scene : IDisposable
         foreach (float x in xs) UnityPlayer.Tap(x, 0);
     }
 
-    /// <summary>Plays the current level with two medium tanks (1000 against 800 at the first level) to its end.</summary>
+    /// <summary>Plays the current level with two medium tanks (1000 against 500 at the first level: three stars) to its end.</summary>
     protected static void WinFirstLevel()
     {
         Place("Tanks", "TankMedium", -1, -2);
