@@ -29,8 +29,6 @@ namespace UnityEngine
 
         public void SetActive(bool value) { activeSelf = value; }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type);
@@ -83,7 +81,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public static class Debug
@@ -134,10 +131,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; Debug.Log("AudioSource " + name + " plays " + clip?.name); }
-        public void Stop() { isPlaying = false; Debug.Log("AudioSource " + name + " stops"); }
+        public void Play() { Debug.Log("AudioSource " + name + " plays " + clip.name); }
+        public void Stop() { Debug.Log("AudioSource " + name + " stops"); }
         public void PlayOneShot(AudioClip sound) { Debug.Log("AudioSource " + name + " plays " + sound.name); }
     }
 
