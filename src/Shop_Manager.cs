@@ -43,8 +43,7 @@ public class Shop_Manager : MonoBehaviour
             return;
         }
         PlayerPrefs.SetInt("Gems", gems - gemPrices[index]);
-        PlayerPrefs.SetInt(Level_Manager.epicKeys[index], 1);
         ui_Manager.RefreshGems();
-        ui_Manager.InitArmiesUIs();
+        ui_Manager.UnlockEpicArmies(false, index);
     }
 }

@@ -313,7 +313,7 @@ public partial class Ui_Manager
 
     public void Unlock_Dominator_Zeppelin_Robot_BM30_Stealth(bool showInfo) { UnlockEpicArmies(showInfo, 0, 1, 2, 3, 4); }
 
-    private void UnlockEpicArmies(bool showInfo, params int[] epics)
+    public void UnlockEpicArmies(bool showInfo, params int[] epics)
     {
         string names = "";
         foreach (int epic in epics)
