@@ -466,7 +466,7 @@ public class InAppManager : MonoBehaviour, IStoreListener
 
     private void BuyProductID(string productId)
     {
-        Debug.Log(("sasa--购买产品的ID是：" + productId));
+        Debug.Log("sasa--购买产品的ID是：" + productId);
         new AndroidJavaClass("org.roid.purchase.PurchaseHelper").SetStatic<string>("purchaseObject", base.gameObject.name);
         new AndroidJavaClass("org.roid.purchase.PurchaseHelper").SetStatic<string>("purchaseFunction", "PurchaseSuccessed");
         new AndroidJavaClass("org.roid.mio.billing.MioBillingManager").CallStatic("payNew", new object[]
@@ -528,8 +528,6 @@ public class InAppManager : MonoBehaviour, IStoreListener
         this.uimanager.SetupInAppProduct(InAppProducts.Combo_Dominator_Zeppelin_Robot, "12元", combo3x.localizedTitle, combo3x.localizedDescription);
         this.uimanager.SetupInAppProduct(InAppProducts.Combo_Dominator_Zeppelin_Robot_BM30, "28元", combo4x.localizedTitle, combo4x.localizedDescription);
         this.uimanager.SetupInAppProduct(InAppProducts.Combo_Dominator_Zeppelin_Robot_BM30_Stealth, "68元", combo5x.localizedTitle, combo5x.localizedDescription);
-        ProductMetadata metadata15 = this.m_StoreController.products.WithID(InAppManager.PID_SF_GEM_5000).metadata;
-        ProductMetadata metadata16 = this.m_StoreController.products.WithID(InAppManager.PID_SF_GEM_40000).metadata;
     }
 
     public void OnInitializeFailed(InitializationFailureReason error)
