@@ -43,7 +43,6 @@ public class Shop_Manager : MonoBehaviour
             return;
         }
         PlayerPrefs.SetInt("Gems", gems - gemPrices[index]);
-        ui_Manager.RefreshGems();
         ui_Manager.UnlockEpicArmies(false, index);
     }
 }

@@ -323,7 +323,7 @@ public partial class Ui_Manager
         }
         PlayerPrefs.Save();
         InitArmiesUIs();
-        shop_Manager.ShowArmy();
+        RefreshGems();
         if (showInfo) OpenInAppInfoPanel("已解锁：" + names.Trim());
     }
 
